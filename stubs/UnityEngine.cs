@@ -339,7 +339,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time { get { return Host.frame * 0.02f; } }
+		public static float time { get { return (float)(Host.frame * 0.02); } }
 	}
 
 	public static class Random
