@@ -60,8 +60,8 @@ public class DragObject : MonoBehaviour {
        if(Input.GetMouseButtonUp(0))
        {
            dragging = false;
-           // Needs an object named GameManager; with two or fewer recorded objects their checks
-           // are cleared.
+           // Needs an object named GameManager; the recorded objects and their checks are cleared
+           // there.
            GameObject.Find("GameManager").SendMessage("OnTotalSaga");
            if(hasSaveBefore)
            {

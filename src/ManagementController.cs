@@ -23,11 +23,12 @@ public class ManagementController : MonoBehaviour {
 
     public void OnTotalSaga()
     {
-        // With more than two objects recorded nothing is cleared, so later adds keep filling the
-        // array.
+        // More than two objects recorded are reported; the record is cleared in both cases, so
+        // later adds start a new group.
         if(count > 2)
         {
             print("nhieu hon 2");
+            OnRefreshSaga();
         }
         else
         {
