@@ -39,6 +39,12 @@ namespace UnityEngine
 			return true;
 		}
 
+		// Awake and OnEnable run when a component is added or copied onto an active object.
+		internal static void Awake(Component c)
+		{
+			if (c.gameObject.activeInHierarchy) { Call(c, "Awake"); Call(c, "OnEnable"); }
+		}
+
 		internal static int Send(GameObject g, string name, object value = null)
 		{
 			return g.components.ToList().Count(c => Call(c, name, value));

@@ -40,8 +40,7 @@ namespace UnityEngine
 				if (pair.Key is Component k && !(k is Transform))
 					foreach (var f in k.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 						f.SetValue(pair.Value, MapValue(f.GetValue(k), map));
-			foreach (var c in map.Values.OfType<Component>().ToList())
-				if (c.gameObject.activeInHierarchy) { Host.Call(c, "Awake"); Host.Call(c, "OnEnable"); }
+			foreach (var c in map.Values.OfType<Component>().ToList()) Host.Awake(c);
 			return copy;
 		}
 
@@ -106,7 +105,7 @@ namespace UnityEngine
 			var c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
-			if (activeInHierarchy) { Host.Call(c, "Awake"); Host.Call(c, "OnEnable"); }
+			Host.Awake(c);
 			return c;
 		}
 
