@@ -53,7 +53,6 @@ public class ActionMoveObject : MonoBehaviour
 
 	private bool OnTakeGraphicInGroup(GameObject g)
 	{ //mtd start OnTakeGraphicInGroup
-		bool bl = g.GetComponent<ActionMoveObject>().HasChecked;
-		return bl;
+		return g.GetComponent<ActionMoveObject>().HasChecked;
 	} //mtd end OnTakeGraphicInGroup
 }//class end

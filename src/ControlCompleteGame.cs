@@ -47,7 +47,7 @@ public class ControlCompleteGame : MonoBehaviour
 		if(!hasCheck)
 		{ //cnd start
 			hasCheck = true;
-			count = (star.Length);
+			count = star.Length;
 
 			// Hides stars from index st on; 3 stars with st 1 leave only star[0].
 			if(count > st && !hasStar)

@@ -18,8 +18,8 @@ public class ControlFontScore : MonoBehaviour
 	/// </summary>
 	void OnGUI()
 	{ //mtd start OnGUI
-		lolScore = tMS.text.ToString();
-		scoreLg = (lolScore.Length);
+		lolScore = tMS.text;
+		scoreLg = lolScore.Length;
 		// Size changes only when the length does: 999 gets 105, 1000 gets 85.
 		if(oldFont != scoreLg)
 		{ //cnd start

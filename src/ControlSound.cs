@@ -24,7 +24,7 @@ public class ControlSound : MonoBehaviour
 			PlayerPrefs.SetInt("mute", 0);
 		}
 		
-		aSMenu.mute = !(toggleSound);
+		aSMenu.mute = !toggleSound;
 		aSMenu.Play();
 	} //mtd end Start
 	
@@ -35,7 +35,7 @@ public class ControlSound : MonoBehaviour
 		if(toggleSound != upSound.activeSelf)
 		{ //cnd start
 			upSound.SetActive(toggleSound);
-			aSMenu.mute = !(toggleSound);
+			aSMenu.mute = !toggleSound;
 			if(toggleSound)
 			{ //cnd start
 				PlayerPrefs.SetInt("mute", 0);
@@ -51,6 +51,6 @@ public class ControlSound : MonoBehaviour
 	
 	void OnMouseDown()
 	{ //mtd start OnMouseDown
-		toggleSound = !(toggleSound);
+		toggleSound = !toggleSound;
 	} //mtd end OnMouseDown
 } //class end

@@ -66,7 +66,7 @@ public class DragObject : MonoBehaviour {
            if(hasSaveBefore)
            {
                hasSaveBefore = false;
-               toDrag.transform.position = beforePos;
+               toDrag.position = beforePos;
            }
        }
 	}

@@ -11,8 +11,7 @@ public class TouchButton : MonoBehaviour {
 	RaycastHit rayCast;
 	
 	public void Update() {
-		int limitTouch = Input.touches.Length;
-		if(limitTouch > 0) {
+		if(Input.touches.Length > 0) {
 			for(int i = 0;i < Input.touchCount;i++) {
 				currTouch = i;
 				if(guiTexture != null) {
