@@ -4,9 +4,9 @@ public class ControlFontScore : MonoBehaviour
 { //class start
 	
 	private TextMesh tMS;
-	private string lolScore;
+	private string scoreText;
 	private int scoreLg;
-	private int oldFont;
+	private int oldLength;
 	
 	void Start()
 	{ //mtd start Start
@@ -18,12 +18,12 @@ public class ControlFontScore : MonoBehaviour
 	/// </summary>
 	void OnGUI()
 	{ //mtd start OnGUI
-		lolScore = tMS.text;
-		scoreLg = lolScore.Length;
+		scoreText = tMS.text;
+		scoreLg = scoreText.Length;
 		// Size changes only when the length does: 999 gets 105, 1000 gets 85.
-		if(oldFont != scoreLg)
+		if(oldLength != scoreLg)
 		{ //cnd start
-			oldFont = scoreLg;
+			oldLength = scoreLg;
 			if(scoreLg <= 2)
 			{ //cnd start
 				tMS.fontSize = 120;

@@ -84,9 +84,9 @@ public class ManagementInSelect : MonoBehaviour {
 
     private void OnSetTouchRound(bool t)
     {
-        foreach(GameObject loa in levels)
+        foreach(GameObject level in levels)
         {
-            loa.SendMessage("OnHasBoxInMap", t);
+            level.SendMessage("OnHasBoxInMap", t);
         }
     }
 

@@ -8,7 +8,7 @@ public class TouchHelp : MonoBehaviour
 	public GameObject c;
 	private float crt;
 	private float lst;
-	private bool h = false;
+	private bool hasWaited = false;
 
 	void Start()
 	{ //mtd start Start
@@ -17,12 +17,12 @@ public class TouchHelp : MonoBehaviour
 
 	void Update()
 	{ //mtd start Update
-		if(!h)
+		if(!hasWaited)
 		{
 			crt = Time.time;
 			if( (crt - lst) > 1f)
 			{
-				h = true;
+				hasWaited = true;
 			}
 		}
 	} //mtd end Update
@@ -30,7 +30,7 @@ public class TouchHelp : MonoBehaviour
 	void OnTouchEndedAnyWhere()
 	{ //mtd start OnTouchEndedAnyWhere
 		// c may be unset or already destroyed, and Unity's bool check skips both.
-		if(h && c)
+		if(hasWaited && c)
 		{ //cnd start
 			c.SendMessage("OnDestroySelf");
 		} //cnd end
