@@ -103,7 +103,7 @@ public class ManagementInSelect : MonoBehaviour {
             }
             if(missionTable)
             {
-                currentTable = Instantiate(missionTable,new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+                currentTable = Instantiate(missionTable, Vector3.zero, Quaternion.identity) as GameObject;
                 currentTable.SendMessage("OnSetNowLevel", nowLvl);
             }
         }
