@@ -25,7 +25,5 @@ public abstract class Game
 
 	protected static T Get<T>(string name) { return Find(name).GetComponent<T>(); }
 
-	protected static int Count(string name) { return Host.Roots.Count(g => g.name == name); }
-
 	protected int Printed(string line) { return printed.ToString().Split(Environment.NewLine).Count(l => l == line); }
 }
